@@ -320,7 +320,7 @@ namespace renbeRen
             else if (object.Equals(sender, lmSliderFreq2))
             {
                 this.lmSliderFreq2.Focused = true;
-                this.activeFilterIndex = 0;
+                this.activeFilterIndex = 1;
                 echoEffect.echoLPF = value;
                 this.EQPanel.UpdateFilterPoint();
                 this.EQPanel.UpdateDisplay();
