@@ -116,16 +116,20 @@ namespace renbeRen
         {
             udbFBE.SelectedIndexChanged += new EventHandler<EventArgs>(MICValueChanged);
             lmSliderFreq.RegisterValueChanged(MICValueChanged);
+            lmSliderTL1.RegisterEventHandler(MICValueChanged);
+            lmSliderAT1.RegisterEventHandler(MICValueChanged);
+            lmSliderRT1.RegisterEventHandler(MICValueChanged);
+            lmSliderRatio1.RegisterEventHandler(MICValueChanged);
         }
 
         private void RemoveMICChangedHandler()
         {
             udbFBE.SelectedIndexChanged -= new EventHandler<EventArgs>(MICValueChanged);
             lmSliderFreq.RemoveValueChanged(MICValueChanged);
-            lmSliderTL1.RegisterEventHandler(MICValueChanged);
-            lmSliderAT1.RegisterEventHandler(MICValueChanged);
-            lmSliderRT1.RegisterEventHandler(MICValueChanged);
-            lmSliderRatio1.RegisterEventHandler(MICValueChanged);
+            lmSliderTL1.RemoveEventHandler(MICValueChanged);
+            lmSliderAT1.RemoveEventHandler(MICValueChanged);
+            lmSliderRT1.RemoveEventHandler(MICValueChanged);
+            lmSliderRatio1.RemoveEventHandler(MICValueChanged);
         }
 
         /// <summary>
