@@ -30,6 +30,7 @@ namespace renbeRen
             AUX2,
             SUROutput,
             System,
+            MusicDEQ,
         }
 
         #region Windows Form Designer generated code

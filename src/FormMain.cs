@@ -84,6 +84,7 @@ namespace renbeRen
         {
             lmCaption1.BindMainForm(this);
             UpdateCaptionText();
+            InitHook();
 
             InitLanguage();
             UpdateLanguage();
@@ -114,6 +115,7 @@ namespace renbeRen
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.Hide();
+            RemoveHook();
             audioAnalysis.Stop();
             commSvc.StopService();
             OpenSansFont.Clean();
@@ -1006,6 +1008,9 @@ namespace renbeRen
                     break;
                 case lmDispItem.System:
                     ShowSystem();
+                    break;
+                case lmDispItem.MusicDEQ:
+                    ShowMusicDEQ();
                     break;
                 default:
                     break;
