@@ -178,13 +178,11 @@ namespace renbeRen.AudioAnalysis
             btnSetting = new Button();
             SuspendLayout();
             chkRTA.AutoSize = true;
-            chkRTA.ForeColor = System.Drawing.Color.White;
             chkRTA.Location = new System.Drawing.Point(4, 3);
             chkRTA.Name = "chkRTA";
             chkRTA.Text = "RTA";
             chkRTA.CheckedChanged += new EventHandler(chkRTA_CheckedChanged);
             btnSetting.FlatStyle = FlatStyle.Flat;
-            btnSetting.ForeColor = System.Drawing.Color.White;
             btnSetting.Location = new System.Drawing.Point(90, 0);
             btnSetting.Name = "btnSetting";
             btnSetting.Size = new System.Drawing.Size(96, 24);
