@@ -123,7 +123,7 @@ namespace lmComm
                 catch (Exception ex)
                 {
                     ok = false;
-                    Output(Text("CommFailed", ex.Message));
+                    Output(Text("CommFailed", ex.GetBaseException().Message));
                     if (process == lmCommProcess.Connect || !(ex is InvalidDataException))
                         Close();
                 }
