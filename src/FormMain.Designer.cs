@@ -58,6 +58,7 @@ namespace renbeRen
             this.btnDisconnect = new System.Windows.Forms.Button();
             this.btnConnect = new System.Windows.Forms.Button();
             this.lmCaption1 = new renbeRen.lmUI.lmCaption();
+            this.buttonSelectLanguage = new System.Windows.Forms.Button();
             this.EQPanel = new renbeRen.lmUI.lmEQPanel();
             this.buttonEQReset = new System.Windows.Forms.Button();
             this.panelSystem.SuspendLayout();
@@ -260,6 +261,16 @@ namespace renbeRen
             this.lmCaption1.Name = "lmCaption1";
             this.lmCaption1.Size = new System.Drawing.Size(1264, 49);
             this.lmCaption1.TabIndex = 9;
+            this.lmCaption1.Controls.Add(this.buttonSelectLanguage);
+            // 
+            // buttonSelectLanguage
+            // 
+            this.buttonSelectLanguage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonSelectLanguage.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonSelectLanguage.Location = new System.Drawing.Point(1100, 8);
+            this.buttonSelectLanguage.Name = "buttonSelectLanguage";
+            this.buttonSelectLanguage.Size = new System.Drawing.Size(76, 24);
+            this.buttonSelectLanguage.Click += new System.EventHandler(this.buttonSelectLanguage_Click);
             // 
             // EQPanel
             // 
@@ -325,6 +336,7 @@ namespace renbeRen
         private renbeRen.lmUI.Controls.lmModuleSelect lmModuleSelect;
         private System.Windows.Forms.Panel panelModule;
         private renbeRen.lmUI.lmCaption lmCaption1;
+        private System.Windows.Forms.Button buttonSelectLanguage;
         private renbeRen.lmUI.lmSliderSysVolume lmSliderVol1;
         private renbeRen.lmUI.lmSliderSysVolume lmSliderVol2;
         private renbeRen.lmUI.lmSliderSysVolume lmSliderVol3;

@@ -228,6 +228,7 @@ namespace renbeRen
         private void UpdateSelectedLanguageButton()
         {
             lmCore.lmConfig config = lmCore.lmConfig.GetInstance();
+            buttonSelectLanguage.Text = config.defaultLanguage;
         }
 
         /// <summary>
