@@ -23,7 +23,7 @@ static class Tests
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
     [STAThread]
-    static int Main()
+    static void Main()
     {
         int port = FreePort();
         device = new DeviceStandIn.DeviceStandIn(port);
@@ -45,7 +45,6 @@ static class Tests
 
         Console.WriteLine(passed + " passed, " + failed + " failed");
         Environment.Exit(failed == 0 ? 0 : 1);
-        return 0;
     }
 
     static void EQPagesReachDevice()
@@ -255,7 +254,7 @@ static class Tests
         catch (Exception ex)
         {
             failed++;
-            Console.WriteLine("FAIL " + name + ": " + (ex.GetBaseException().Message));
+            Console.WriteLine("FAIL " + name + ": " + ex.GetBaseException().Message);
         }
     }
 }
