@@ -1020,6 +1020,21 @@ namespace renbeRen
             // Runs after the page is attached, because the MIC pass state and panel visibility
             // depend on the newly selected page.
             UpdateEQPassState();
+
+            // A page attached again gets new windows, which under Mono no longer stack in the
+            // order of their Controls collections; restack every control in that order.
+            Restack(panelModule);
+        }
+
+        private static void Restack(Control parent)
+        {
+            Control[] controls = new Control[parent.Controls.Count];
+            parent.Controls.CopyTo(controls, 0);
+            foreach (Control control in controls)
+            {
+                control.SendToBack();
+                Restack(control);
+            }
         }
 
         /// <summary>

@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -35,6 +36,7 @@ static class Tests
         main.Show();
         WaitFor(() => lmComm.lmCommService.GetInstance().deviceIsConnected);
 
+        Run("each page looks as on its first display when shown again", PagesShownAgain);
         Run("connect, then every EQ page's gain edit reaches the device", EQPagesReachDevice);
         Run("echo LPF slider makes the LPF the active filter", EchoLPFActivatesLPF);
         Run("MIC dynamics slider has one handler after refreshes", MICDynamicsOnce);
@@ -45,6 +47,24 @@ static class Tests
 
         Console.WriteLine(passed + " passed, " + failed + " failed");
         Environment.Exit(failed == 0 ? 0 : 1);
+    }
+
+    static void PagesShownAgain()
+    {
+        Control module = Field<Control>(main, "panelModule");
+        string[] pages = { "Music", "MIC", "Effect", "MainOutput", "AUX1", "AUX2", "SUROutput", "MusicDEQ", "System" };
+        Dictionary<string, string> first = new Dictionary<string, string>();
+        foreach (string page in pages)
+        {
+            if (page != "Music")
+                Show(page);
+            first[page] = OnScreen(module);
+        }
+        foreach (string page in pages)
+        {
+            Show(page);
+            Check(OnScreen(module) == first[page], page + " looks otherwise when shown again");
+        }
     }
 
     static void EQPagesReachDevice()
@@ -184,6 +204,25 @@ static class Tests
         action();
         timer.Stop();
         return shown;
+    }
+
+    /// <summary>What the screen shows of a control, as text to compare.</summary>
+    static string OnScreen(Control c)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        Rectangle r = c.RectangleToScreen(c.ClientRectangle);
+        using (Bitmap b = new Bitmap(r.Width, r.Height))
+        using (MemoryStream m = new MemoryStream())
+        {
+            using (Graphics g = Graphics.FromImage(b))
+                g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+            b.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
+            return Convert.ToBase64String(m.ToArray());
+        }
     }
 
     static string HeldEQ()
