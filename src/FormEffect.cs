@@ -236,6 +236,8 @@ namespace renbeRen
         /// </summary>
         private void lmSliderPNP1_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the page is attached anew; this runs once.
+            lmSliderPNP1.Load -= lmSliderPNP1_Load;
             lmSliderPNP1.RegisterSliderValueChangedHandler(EchoSliderValueChanged);
             lmSliderPNP1.RegisterPhaseValueChangedHandler(PhaseValueChanged);
             lmSliderPNP2.RegisterSliderValueChangedHandler(EchoSliderValueChanged);

@@ -55,6 +55,8 @@ namespace renbeRen
 
         private void FormMIC_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the page is attached anew; this runs once.
+            Load -= FormMIC_Load;
             LoadLanguage();
 
             // Focusing the high-pass slider makes filter 0 the active point on the EQ graph.

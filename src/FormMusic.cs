@@ -51,6 +51,8 @@ namespace renbeRen
 
         private void FormMusic_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the page is attached anew; this runs once.
+            Load -= FormMusic_Load;
             LoadLanguage();
             lmSliderFreq.GotFocusHandler += new EventHandler(lmSliderFilter_GotFocus);
         }

@@ -38,6 +38,8 @@ namespace renbeRen
         /// </summary>
         private void FormMainOutput_Load(object sender, EventArgs e)
         {            
+            // Mono raises Load again each time the page is attached anew; this runs once.
+            Load -= FormMainOutput_Load;
             EQForm.FormBorderStyle = FormBorderStyle.None;
             EQForm.TopLevel = false;
             EQForm.Dock = DockStyle.Fill;

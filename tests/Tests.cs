@@ -37,6 +37,7 @@ static class Tests
         WaitFor(() => lmComm.lmCommService.GetInstance().deviceIsConnected);
 
         Run("each page looks as on its first display when shown again", PagesShownAgain);
+        Run("pages register their handlers once however often they are shown", HandlersOnce);
         Run("connect, then every EQ page's gain edit reaches the device", EQPagesReachDevice);
         Run("echo LPF slider makes the LPF the active filter", EchoLPFActivatesLPF);
         Run("MIC dynamics slider has one handler after refreshes", MICDynamicsOnce);
@@ -65,6 +66,18 @@ static class Tests
             Show(page);
             Check(OnScreen(module) == first[page], page + " looks otherwise when shown again");
         }
+    }
+
+    static void HandlersOnce()
+    {
+        Show("AUX1");
+        Show("Effect");
+        Show("Music");
+        FormOutput aux1 = Field<FormOutput>(main, "formAUX1");
+        Check(Handlers(Field<object>(aux1, "lmCHDelay1"), "lmSliderTime1", "valueChanged") == 1, "AUX1 delay");
+        Check(Handlers(Field<object>(aux1, "lmOutput21"), "lmSliderFreq1", "ValueChanged") == 1, "AUX1 HPF");
+        Check(Handlers(Field<object>(main, "formEffect"), "lmSliderPNP1", "valueChanged") == 1, "echo level");
+        Check(Handlers(Field<object>(main, "formMusic"), "lmSliderFreq", "GotFocusHandler") == 1, "music HPF");
     }
 
     static void EQPagesReachDevice()
@@ -223,6 +236,12 @@ static class Tests
             b.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
             return Convert.ToBase64String(m.ToArray());
         }
+    }
+
+    static int Handlers(object owner, string control, string field)
+    {
+        Delegate handlers = Field<Delegate>(Field<object>(owner, control), field);
+        return handlers == null ? 0 : handlers.GetInvocationList().Length;
     }
 
     static string HeldEQ()

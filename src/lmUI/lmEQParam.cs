@@ -71,6 +71,8 @@ namespace renbeRen.lmUI
 
         private void lmEQParam_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the page is attached anew; this runs once.
+            this.Load -= lmEQParam_Load;
             // Focus hooks are attached at Load rather than in the constructor, so FocusChanged
             // starts firing once the control has loaded.
             this.RegisterGotFocus(new EventHandler(this.EQGotFocus));

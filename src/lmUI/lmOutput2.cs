@@ -87,6 +87,8 @@ namespace renbeRen.lmUI
         /// </summary>
         private void lmOutput2_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the page is attached anew; this runs once.
+            this.Load -= lmOutput2_Load;
             lmSliderFreq1.RegisterValueChanged(new System.EventHandler(FilterParamChanged));
             lmSliderFreq2.RegisterValueChanged(new System.EventHandler(FilterParamChanged));
             comboBox1.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectedIndexChanged);
