@@ -38,6 +38,7 @@ static class Tests
 
         Run("each page looks as on its first display when shown again", PagesShownAgain);
         Run("pages register their handlers once however often they are shown", HandlersOnce);
+        Run("every slider of the output and System pages shows its thumb", ThumbsShow);
         Run("connect, then every EQ page's gain edit reaches the device", EQPagesReachDevice);
         Run("echo LPF slider makes the LPF the active filter", EchoLPFActivatesLPF);
         Run("MIC dynamics slider has one handler after refreshes", MICDynamicsOnce);
@@ -78,6 +79,23 @@ static class Tests
         Check(Handlers(Field<object>(aux1, "lmOutput21"), "lmSliderFreq1", "ValueChanged") == 1, "AUX1 HPF");
         Check(Handlers(Field<object>(main, "formEffect"), "lmSliderPNP1", "valueChanged") == 1, "echo level");
         Check(Handlers(Field<object>(main, "formMusic"), "lmSliderFreq", "GotFocusHandler") == 1, "music HPF");
+    }
+
+    static void ThumbsShow()
+    {
+        foreach (string page in new[] { "MainOutput", "System" })
+        {
+            Show(page);
+            foreach (lmHSlider slider in Find<lmHSlider>(Field<Control>(main, "panelModule")))
+            {
+                HashSet<int> colours = new HashSet<int>();
+                using (Bitmap b = Capture(slider))
+                    for (int x = 0; x < b.Width; x++)
+                        for (int y = 0; y < b.Height; y++)
+                            colours.Add(b.GetPixel(x, y).ToArgb());
+                Check(colours.Count >= 3, page + ": a slider shows only its track and background");
+            }
+        }
     }
 
     static void EQPagesReachDevice()
@@ -219,8 +237,7 @@ static class Tests
         return shown;
     }
 
-    /// <summary>What the screen shows of a control, as text to compare.</summary>
-    static string OnScreen(Control c)
+    static Bitmap Capture(Control c)
     {
         for (int i = 0; i < 5; i++)
         {
@@ -228,11 +245,18 @@ static class Tests
             Thread.Sleep(20);
         }
         Rectangle r = c.RectangleToScreen(c.ClientRectangle);
-        using (Bitmap b = new Bitmap(r.Width, r.Height))
+        Bitmap b = new Bitmap(r.Width, r.Height);
+        using (Graphics g = Graphics.FromImage(b))
+            g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+        return b;
+    }
+
+    /// <summary>What the screen shows of a control, as text to compare.</summary>
+    static string OnScreen(Control c)
+    {
+        using (Bitmap b = Capture(c))
         using (MemoryStream m = new MemoryStream())
         {
-            using (Graphics g = Graphics.FromImage(b))
-                g.CopyFromScreen(r.Location, Point.Empty, r.Size);
             b.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
             return Convert.ToBase64String(m.ToArray());
         }

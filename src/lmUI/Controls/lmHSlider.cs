@@ -111,7 +111,12 @@ namespace renbeRen.lmUI.Controls
                 else
                     g.FillRectangle(b, Width / 2 - 2, 5, 4, Height - 10);
             }
-            Color thumbColor = !Enabled ? Color.Silver : Focused ? Color.FromArgb(255, 140, 0) : SkinManager.CurrentSkin.ThemeColor;
+            // On a panel of the theme colour the thumb is drawn white, so that it can be seen.
+            Control back = this;
+            while (back.BackColor.A < 255 && back.Parent != null) back = back.Parent;
+            Color theme = SkinManager.CurrentSkin.ThemeColor;
+            Color thumbColor = !Enabled ? Color.Silver : Focused ? Color.FromArgb(255, 140, 0)
+                : back.BackColor.ToArgb() == theme.ToArgb() ? Color.White : theme;
             using (Brush b = new SolidBrush(thumbColor))
                 g.FillRectangle(b, thumb);
         }
