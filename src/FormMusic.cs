@@ -88,8 +88,8 @@ namespace renbeRen
         private void rdo_CheckedChanged(object sender, EventArgs e)
         {
             RadioButton rdo = sender as RadioButton;
-            // CheckedChanged fires on the button being cleared as well as the one being set, so
-            // only the newly checked button writes the port.
+            // Registered for Click, not CheckedChanged: under Mono the button that first takes
+            // the focus checks itself while neither is checked, and that is no choice of a port.
             if (!rdo.Checked)
                 return;
 
@@ -140,16 +140,16 @@ namespace renbeRen
         #region Register and remove handlers
         private void RegisterHandler()
         {
-            rdoPort1.CheckedChanged += new System.EventHandler(this.rdo_CheckedChanged);
-            rdoPort2.CheckedChanged += new System.EventHandler(this.rdo_CheckedChanged);
+            rdoPort1.Click += new System.EventHandler(this.rdo_CheckedChanged);
+            rdoPort2.Click += new System.EventHandler(this.rdo_CheckedChanged);
 
             cmbMusicGain.SelectedIndexChanged += new System.EventHandler(this.cmbMusicGain_SelectedIndexChanged);
         }
 
         private void RemoveHandler()
         {
-            rdoPort1.CheckedChanged -= new System.EventHandler(this.rdo_CheckedChanged);
-            rdoPort2.CheckedChanged -= new System.EventHandler(this.rdo_CheckedChanged);
+            rdoPort1.Click -= new System.EventHandler(this.rdo_CheckedChanged);
+            rdoPort2.Click -= new System.EventHandler(this.rdo_CheckedChanged);
 
             cmbMusicGain.SelectedIndexChanged -= new System.EventHandler(this.cmbMusicGain_SelectedIndexChanged);
         }

@@ -36,6 +36,7 @@ static class Tests
         main.Show();
         WaitFor(() => lmComm.lmCommService.GetInstance().deviceIsConnected);
 
+        Run("Music port opens as the module holds it and changes by a click only", MusicPort);
         Run("each page looks as on its first display when shown again", PagesShownAgain);
         Run("pages register their handlers once however often they are shown", HandlersOnce);
         Run("every slider of the output and System pages shows its thumb", ThumbsShow);
@@ -49,6 +50,20 @@ static class Tests
 
         Console.WriteLine(passed + " passed, " + failed + " failed");
         Environment.Exit(failed == 0 ? 0 : 1);
+    }
+
+    static void MusicPort()
+    {
+        FormMusic music = Field<FormMusic>(main, "formMusic");
+        RadioButton port1 = Field<RadioButton>(music, "rdoPort1");
+        RadioButton port2 = Field<RadioButton>(music, "rdoPort2");
+        Check(port1.Checked && !port2.Checked, "Port 1 is not checked");
+        Check(device.Held("P 0 musicInputPort") == null, "sent unasked: " + device.Held("P 0 musicInputPort"));
+        port2.PerformClick();
+        WaitFor(() => device.Held("P 0 musicInputPort") == "P 0 musicInputPort 1");
+        port1.PerformClick();
+        WaitFor(() => device.Held("P 0 musicInputPort") == "P 0 musicInputPort 0");
+        Check(device.Held("P 0 musicInputPort") == "P 0 musicInputPort 0", "device holds " + device.Held("P 0 musicInputPort"));
     }
 
     static void PagesShownAgain()
