@@ -41,6 +41,16 @@ static class Tests
         Run("pages register their handlers once however often they are shown", HandlersOnce);
         Run("every slider of the output and System pages shows its thumb", ThumbsShow);
         Run("connect, then every EQ page's gain edit reaches the device", EQPagesReachDevice);
+        Run("system volume reaches the device and stops at the System page's maximum", SystemVolumes);
+        Run("Auto locks EQ Reset/Pass on Music; Disco shows and sends the Disco set", WorkModeAndSelect);
+        Run("Music gain combo reaches the device; its HPF slider moves the graph's point", MusicInput);
+        Run("EQ Reset sends flat bands; EQ Pass is sent and shown", ResetAndPass);
+        Run("dragging a band point sets its gain and frequency", GraphDrag);
+        Run("output filter mode, delay, mute and EQ Linkage reach the device", OutputPage);
+        Run("Music DEQ band work mode reaches the device", DEQWorkMode);
+        Run("MIC FBE and reverb time reach the device", MICAndEffect);
+        Run("call mode loads that mode's store; download sends all data", CallModeAndDownload);
+        Run("the keyboard hook swallows Tab", KeyboardHook);
         Run("echo LPF slider makes the LPF the active filter", EchoLPFActivatesLPF);
         Run("MIC dynamics slider has one handler after refreshes", MICDynamicsOnce);
         Run("System page locks and unlocks with the password only", SystemLock);
@@ -125,6 +135,159 @@ static class Tests
             WaitFor(() => HeldEQ() != before);
             Check(HeldEQ() != before, page + ": the device holds the changed band");
         }
+    }
+
+    static void SystemVolumes()
+    {
+        lmSliderSysVolume music = Field<lmSliderSysVolume>(main, "lmSliderVol1");
+        music.lmHSlider.Value = 30;
+        Held("P 0 musicVolume 30");
+        Show("System");
+        lmSliderP max = Field<lmSliderP>(Field<object>(main, "formSystem"), "sliderMusicMax");
+        max.lmHSlider.Value = 50;
+        music.lmHSlider.Value = 70;
+        Check(music.Value == 50, "the slider stays at " + music.Value);
+        Held("P 0 musicVolume 50");
+        max.lmHSlider.Value = 82;
+    }
+
+    static void WorkModeAndSelect()
+    {
+        Show("Music");
+        Control mode = Field<Control>(main, "panelEQMode");
+        EQResetAndPassPanel operate = Field<EQResetAndPassPanel>(main, "panelEQOperate");
+        Field<RadioButton>(mode, "rdoAuto").Checked = true;
+        Held("P 1 workMode 1");
+        Check(operate.disabled, "Auto leaves EQ Reset/Pass enabled");
+        Field<RadioButton>(mode, "rdoManual").Checked = true;
+        Check(!operate.disabled, "Manual leaves EQ Reset/Pass disabled");
+        Field<RadioButton>(mode, "rdoDisco").Checked = true;
+        lmEQ.lmEQ band = main.EQPanel.BoundModule.EQs[0];
+        Check(band.group == 1, "the graph shows set " + band.group);
+        Find<lmNudGain>(Field<Control>(main, "panelModule")).First().UpButton();
+        Held(lmCore.lmModuleBase.FormatEQ(1, band));
+        Field<RadioButton>(mode, "rdoSing").Checked = true;
+    }
+
+    static void MusicInput()
+    {
+        Show("Music");
+        FormMusic music = Field<FormMusic>(main, "formMusic");
+        Field<ComboBox>(music, "cmbMusicGain").SelectedIndex = 2;
+        Held("P 0 musicInputGain 2");
+        Field<lmHSlider>(Field<object>(music, "lmSliderFreq"), "lmHSlider").Value = 30;
+        Held("P 1 hpfFreq 30");
+        Check(main.EQPanel.BoundModule.FilterPoints[0].EQ.freqIndex == 30, "the graph's HPF point did not move");
+    }
+
+    static void ResetAndPass()
+    {
+        Show("Music");
+        Find<lmNudGain>(Field<Control>(main, "panelModule")).First().UpButton();
+        Control operate = Field<Control>(main, "panelEQOperate");
+        Invoke(operate, "btnReset_Click", null, EventArgs.Empty);
+        foreach (lmEQ.lmEQ band in lmCore.lmModules.GetInstance().music.EQs)
+        {
+            Check(band.Gain == 0, "band " + band.index + " is not flat");
+            Held(lmCore.lmModuleBase.FormatEQ(1, band));
+        }
+        CheckBox pass = Field<CheckBox>(operate, "chkPass");
+        pass.Checked = true;
+        Held("P 1 isPass 1");
+        Check(main.EQPanel.isEQPass && !Field<Control>(Field<object>(main, "formMusic"), "panelEQs").Enabled, "pass is not shown");
+        pass.Checked = false;
+    }
+
+    static void GraphDrag()
+    {
+        Show("Music");
+        lmEQPanel panel = main.EQPanel;
+        lmEQ.lmEQ band = panel.BoundModule.EQs[2];
+        double freq = band.Freq;
+        Point from = Point.Round(new PointF(panel.FreqToX(band.Freq), panel.DbToY(band.Gain)));
+        Point to = from + new Size(60, -40);
+        foreach (string step in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+            Invoke(panel, step, new MouseEventArgs(MouseButtons.Left, 1, step == "OnMouseDown" ? from.X : to.X, step == "OnMouseDown" ? from.Y : to.Y, 0));
+        Check(band.Freq > freq * 1.2 && Math.Abs(band.Gain - panel.YToDb(to.Y)) < 0.5, "band 3 is at " + band.Freq + " Hz, " + band.Gain + " dB");
+        Held(lmCore.lmModuleBase.FormatEQ(1, band));
+    }
+
+    static void OutputPage()
+    {
+        Show("MainOutput");
+        FormOutput output = Field<FormOutput>(main, "formMainOutput");
+        lmCore.lmOutput module = lmCore.lmModules.GetInstance().mainOutput;
+        object filters = Field<object>(output, "lmOutput21");
+        ComboBox mode = Field<ComboBox>(filters, "comboBox1");
+        mode.SelectedIndex = 3;
+        Held("P 6 hpfType 3");
+        Check(Field<Control>(filters, "lmSliderFreq2").Enabled, "variable Q leaves the Q slider disabled");
+        mode.SelectedIndex = 0;
+        Check(!Field<Control>(filters, "lmSliderFreq2").Enabled, "a fixed Q leaves the Q slider enabled");
+        Field<lmCHDelay>(output, "lmCHDelay1").lmSliderTime1.lmHSlider.Value = 12;
+        Check(module.leftChDelay > 0, "the delay is not kept");
+        Held("P 6 leftChDelay " + module.leftChDelay);
+        Field<CheckBox>(output, "chkLCHMute").Checked = true;
+        Held("P 6 leftChMute 1");
+        lmEQLinkage linkage = Field<lmEQLinkage>(output, "lmEQLinkage");
+        linkage.Checked = !linkage.Checked;
+        Held("P 6 cm " + (int)linkage.currMode);
+    }
+
+    static void DEQWorkMode()
+    {
+        Show("MusicDEQ");
+        Field<ComboBox[]>(Field<object>(main, "formMusicDEQ"), "cmbWorkModes")[1].SelectedIndex = 2;
+        Held("P 2 deqWorkMode1 2");
+    }
+
+    static void MICAndEffect()
+    {
+        Show("MIC");
+        Field<UpDownBox>(Field<object>(main, "formMIC"), "udbFBE").SelectedIndex = 3;
+        Held("P 3 fbe 3");
+        Show("Effect");
+        Field<lmSliderTime>(Field<object>(main, "formEffect"), "lmSliderTime4").lmHSlider.Value = 10;
+        short time = lmCore.lmModules.GetInstance().reverbEffect.reverbTime;
+        Check(time > 0, "the reverb time is not kept");
+        Held("P 5 reverbTime " + time);
+    }
+
+    static void CallModeAndDownload()
+    {
+        foreach (string line in new[] { "MODE 2", "P 0 musicVolume 12", "EQ 1 0 1 30 40 30 30 0", "MODE 0" })
+            device.Answer(line);
+        Show("System");
+        FormSystem system = Field<FormSystem>(main, "formSystem");
+        ComboBox mode = Field<ComboBox>(system, "cmbDeviceMode");
+        Action call = () =>
+        {
+            Invoke(system, "btnCallMode_Click", null, EventArgs.Empty);
+            WaitFor(() => !Field<Form>(main, "formShowInfo").Visible);
+        };
+        mode.SelectedIndex = 2;
+        call();
+        Check(Field<lmSliderSysVolume>(main, "lmSliderVol1").Value == 12, "mode 3's volume is not shown");
+        short gain = Find<lmNudGain>(Field<Control>(Field<object>(main, "formMusic"), "panelEQs")).First().currIndex;
+        Check(gain == 40, "band 1 shows gain " + gain + ", not mode 3's");
+
+        mode.SelectedIndex = 3;
+        call();
+        Invoke(system, "btnDownload_Click", null, EventArgs.Empty);
+        WaitFor(() => !Field<Form>(main, "formShowInfo").Visible);
+        foreach (string line in lmCore.lmModules.GetInstance().Export())
+            Check(device.Held(Key(line)) == line, "mode 4 lacks " + line);
+        mode.SelectedIndex = 0;
+        call();
+    }
+
+    static void KeyboardHook()
+    {
+        IMessageFilter hook = Field<IMessageFilter>(main, "_keyboardHook");
+        Message tab = Message.Create(IntPtr.Zero, 0x100, (IntPtr)0x9, IntPtr.Zero);
+        Message a = Message.Create(IntPtr.Zero, 0x100, (IntPtr)0x41, IntPtr.Zero);
+        Check(hook.PreFilterMessage(ref tab), "Tab passed the hook");
+        Check(!hook.PreFilterMessage(ref a), "A was swallowed");
     }
 
     static void EchoLPFActivatesLPF()
@@ -290,6 +453,20 @@ static class Tests
             for (int b = 1; b <= 15; b++)
                 lines.Add(device.Held("EQ " + m + " 0 " + b));
         return string.Join("|", lines);
+    }
+
+    /// <summary>The key the device keeps a line under: "P m name" or "EQ m group band".</summary>
+    static string Key(string line)
+    {
+        string[] words = line.Split(' ');
+        return string.Join(" ", words, 0, words[0] == "P" ? 3 : 4);
+    }
+
+    /// <summary>Waits until the device holds the line and fails if it does not.</summary>
+    static void Held(string line)
+    {
+        WaitFor(() => device.Held(Key(line)) == line);
+        Check(device.Held(Key(line)) == line, "the device holds " + device.Held(Key(line)) + ", not " + line);
     }
 
     static IEnumerable<T> Find<T>(Control root) where T : Control
