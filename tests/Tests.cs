@@ -70,10 +70,9 @@ static class Tests
         Check(port1.Checked && !port2.Checked, "Port 1 is not checked");
         Check(device.Held("P 0 musicInputPort") == null, "sent unasked: " + device.Held("P 0 musicInputPort"));
         port2.PerformClick();
-        WaitFor(() => device.Held("P 0 musicInputPort") == "P 0 musicInputPort 1");
+        Held("P 0 musicInputPort 1");
         port1.PerformClick();
-        WaitFor(() => device.Held("P 0 musicInputPort") == "P 0 musicInputPort 0");
-        Check(device.Held("P 0 musicInputPort") == "P 0 musicInputPort 0", "device holds " + device.Held("P 0 musicInputPort"));
+        Held("P 0 musicInputPort 0");
     }
 
     static void PagesShownAgain()
@@ -260,25 +259,24 @@ static class Tests
         Show("System");
         FormSystem system = Field<FormSystem>(main, "formSystem");
         ComboBox mode = Field<ComboBox>(system, "cmbDeviceMode");
-        Action call = () =>
+        Action<string> click = handler =>
         {
-            Invoke(system, "btnCallMode_Click", null, EventArgs.Empty);
+            Invoke(system, handler, null, EventArgs.Empty);
             WaitFor(() => !Field<Form>(main, "formShowInfo").Visible);
         };
         mode.SelectedIndex = 2;
-        call();
+        click("btnCallMode_Click");
         Check(Field<lmSliderSysVolume>(main, "lmSliderVol1").Value == 12, "mode 3's volume is not shown");
         short gain = Find<lmNudGain>(Field<Control>(Field<object>(main, "formMusic"), "panelEQs")).First().currIndex;
         Check(gain == 40, "band 1 shows gain " + gain + ", not mode 3's");
 
         mode.SelectedIndex = 3;
-        call();
-        Invoke(system, "btnDownload_Click", null, EventArgs.Empty);
-        WaitFor(() => !Field<Form>(main, "formShowInfo").Visible);
+        click("btnCallMode_Click");
+        click("btnDownload_Click");
         foreach (string line in lmCore.lmModules.GetInstance().Export())
             Check(device.Held(Key(line)) == line, "mode 4 lacks " + line);
         mode.SelectedIndex = 0;
-        call();
+        click("btnCallMode_Click");
     }
 
     static void KeyboardHook()
@@ -308,9 +306,7 @@ static class Tests
         mic.UpdateMIC();
         foreach (string name in new[] { "lmSliderTL1", "lmSliderAT1", "lmSliderRT1", "lmSliderRatio1" })
         {
-            object slider = Field<object>(mic, name);
-            Delegate handlers = Field<Delegate>(slider, "valueChanged");
-            int count = handlers == null ? 0 : handlers.GetInvocationList().Length;
+            int count = Handlers(mic, name, "valueChanged");
             Check(count == 1, name + " has " + count + " handlers");
         }
     }
