@@ -261,7 +261,7 @@ namespace renbeRen
         {
             musicModule.isPass = isPass;
             EQPanel.isEQPass = isPass;
-            panelEQs.Enabled = !isPass;
+            panelEQs.Enabled = !isPass && !musicModule.isAuto;
         }
 
         #endregion

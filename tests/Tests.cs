@@ -158,6 +158,10 @@ static class Tests
         Field<RadioButton>(mode, "rdoAuto").Checked = true;
         Held("P 1 workMode 1");
         Check(operate.disabled, "Auto leaves EQ Reset/Pass enabled");
+        CheckBox pass = Field<CheckBox>(operate, "chkPass");
+        pass.Checked = true;
+        pass.Checked = false;
+        Check(!Field<Control>(Field<object>(main, "formMusic"), "panelEQs").Enabled, "Unpass in Auto makes the bands editable");
         Field<RadioButton>(mode, "rdoManual").Checked = true;
         Check(!operate.disabled, "Manual leaves EQ Reset/Pass disabled");
         Field<RadioButton>(mode, "rdoDisco").Checked = true;
