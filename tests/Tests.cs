@@ -45,7 +45,7 @@ static class Tests
         Run("Auto locks EQ Reset/Pass on Music; Disco shows and sends the Disco set", WorkModeAndSelect);
         Run("Music gain combo reaches the device; its HPF slider moves the graph's point", MusicInput);
         Run("EQ Reset sends flat bands; EQ Pass is sent and shown", ResetAndPass);
-        Run("dragging a band point sets its gain and frequency", GraphDrag);
+        Run("dragging a band point sets its gain and frequency; a band's S box makes it current", GraphDrag);
         Run("output filter mode, delay, mute and EQ Linkage reach the device", OutputPage);
         Run("Music DEQ band work mode reaches the device", DEQWorkMode);
         Run("MIC FBE and reverb time reach the device", MICAndEffect);
@@ -213,6 +213,13 @@ static class Tests
             Invoke(panel, step, new MouseEventArgs(MouseButtons.Left, 1, step == "OnMouseDown" ? from.X : to.X, step == "OnMouseDown" ? from.Y : to.Y, 0));
         Check(band.Freq > freq * 1.2 && Math.Abs(band.Gain - panel.YToDb(to.Y)) < 0.5, "band 3 is at " + band.Freq + " Hz, " + band.Gain + " dB");
         Held(lmCore.lmModuleBase.FormatEQ(1, band));
+        lmEQParam[] columns = Field<lmEQParam[]>(Field<object>(main, "formMusic"), "EQParams");
+        Control type = Field<Control>(columns[3], "lmEQTypeSelect");
+        Invoke(type, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, type.Height / 2, 0));
+        Field<Control>(columns[0], "NudGain").Focus();
+        Field<Control>(columns[3], "NudSValue").Focus();
+        Check(panel.ActiveEQIndex == 3, "focusing band 4's S box leaves band " + (panel.ActiveEQIndex + 1) + " current");
+        Invoke(type, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 1, 0));
     }
 
     static void OutputPage()

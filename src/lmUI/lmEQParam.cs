@@ -142,8 +142,8 @@ namespace renbeRen.lmUI
         /// <summary>
         /// The sender is cast to lmEQTypeSelect, so only that selector should raise this handler.
         /// The matching coefficient box is shown and focused and the other one is hidden.
-        /// ValueChanged is raised before FocusChanged, so listeners see the new type as a value
-        /// change first.
+        /// Focusing the box may already raise FocusChanged through its GotFocus; the closing
+        /// FocusChanged follows ValueChanged, so listeners end on the new type's band.
         /// </summary>
         private void EQTypeChanged(object sender, EventArgs e)
         {
@@ -185,6 +185,7 @@ namespace renbeRen.lmUI
             this.NudGain.GotFocus += handler;
             this.NudFreq.GotFocus += handler;
             this.NudQValue.GotFocus += handler;
+            this.NudSValue.GotFocus += handler;
             this.SliderGain.GotFocus += handler;
 
             this.labelIndex.GotFocus += handler;
@@ -196,6 +197,7 @@ namespace renbeRen.lmUI
             this.NudGain.GotFocus -= handler;
             this.NudFreq.GotFocus -= handler;
             this.NudQValue.GotFocus -= handler;
+            this.NudSValue.GotFocus -= handler;
             this.SliderGain.GotFocus -= handler;
 
             this.labelIndex.GotFocus -= handler;
