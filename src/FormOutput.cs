@@ -36,10 +36,10 @@ namespace renbeRen
         /// A Form that is still top-level cannot be added to another control's Controls collection,
         /// so EQForm is made non-top-level and borderless first, then docked to fill panel1.
         /// </summary>
-        private void FormMainOutput_Load(object sender, EventArgs e)
+        private void FormOutput_Load(object sender, EventArgs e)
         {            
             // Mono raises Load again each time the page is attached anew; this runs once.
-            Load -= FormMainOutput_Load;
+            Load -= FormOutput_Load;
             EQForm.FormBorderStyle = FormBorderStyle.None;
             EQForm.TopLevel = false;
             EQForm.Dock = DockStyle.Fill;
