@@ -90,7 +90,7 @@ namespace renbeRen
             UpdateLanguage();
             
             InitVolume();
-            InitEQControlPanle();
+            InitEQControlPanel();
             InitConnectButton();
 
             // Posted with BeginInvoke, so the connect attempt starts from the message loop once
@@ -143,7 +143,7 @@ namespace renbeRen
         private void UpdateCaptionText()
         {
             // Caption is the module name plus the assembly version without its last part.
-            string str1 = lmCore.lmModules.modle + " v";
+            string str1 = lmCore.lmModules.model + " v";
             string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             version = version.Substring(0, version.LastIndexOf('.'));
             Text = str1 + version;
@@ -614,7 +614,7 @@ namespace renbeRen
             lmSliderVol3.lmHSlider.ValueChanged -= new EventHandler<EventArgs>(VolumeValueChanged);
         }
 
-        private void InitEQControlPanle()
+        private void InitEQControlPanel()
         {
             // panelEQMode reports work-mode changes to WorkModeChanged.
             panelEQMode.RegisterWorkModeChangedHandler(WorkModeChanged);
@@ -745,7 +745,7 @@ namespace renbeRen
             // and EQ panels, then every page built so far; pages built later are set up when they
             // are first displayed.
             InitVolumeFromData();
-            UpdateEQControlPanle();
+            UpdateEQControlPanel();
             UpdateEQPassState();
 
             if (formMusic != null)
@@ -845,12 +845,12 @@ namespace renbeRen
             SetSystemPanelEnabled(flag);
         }
 
-        private void SetSystemPanelEnabled(bool falg)
+        private void SetSystemPanelEnabled(bool flag)
         {
             // The parameter is inverted: true disables the three sliders.
-            lmSliderVol1.Enabled = !falg;
-            lmSliderVol2.Enabled = !falg;
-            lmSliderVol3.Enabled = !falg;        
+            lmSliderVol1.Enabled = !flag;
+            lmSliderVol2.Enabled = !flag;
+            lmSliderVol3.Enabled = !flag;        
         }
 
         /// <summary>
@@ -872,7 +872,7 @@ namespace renbeRen
             }
         }
 
-        private void UpdateEQControlPanle()
+        private void UpdateEQControlPanel()
         {
             // The mode panel always shows the music module's work mode and selection, whatever
             // page is shown.

@@ -15,7 +15,7 @@ namespace lmCore
         /// <summary>
         /// The model name the caption shows before the version.
         /// </summary>
-        public static string modle = "Karaoke DSP";
+        public static string model = "Karaoke DSP";
 
         private static lmModules instance;
 

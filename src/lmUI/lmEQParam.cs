@@ -274,7 +274,7 @@ namespace renbeRen.lmUI
         public void BindingEQ(lmEQ.lmEQ eq)
         {
             this.EQ = eq;
-            this.RemoveEvnet();
+            this.RemoveEvent();
 
             this.NudFreq.currIndex = eq.freqIndex;
             this.NudGain.currIndex = eq.gainIndex;
@@ -305,29 +305,29 @@ namespace renbeRen.lmUI
 
 
         /// <summary>
-        /// Subscribes EQValueChanged to all five inputs. It must be balanced with RemoveEvnet, or
+        /// Subscribes EQValueChanged to all five inputs. It must be balanced with RemoveEvent, or
         /// the handler runs more than once per change.
         /// </summary>
         private void RegisterEvent()
         {
-            this.NudGain.lmValueChaned += new EventHandler(EQValueChanged);
+            this.NudGain.lmValueChanged += new EventHandler(EQValueChanged);
             this.SliderGain.ValueChanged += new EventHandler<EventArgs>(EQValueChanged);
-            this.NudFreq.lmValueChaned += new EventHandler(EQValueChanged);
-            this.NudQValue.lmValueChaned += new EventHandler(EQValueChanged);
-            this.NudSValue.lmValueChaned += new EventHandler(EQValueChanged);
+            this.NudFreq.lmValueChanged += new EventHandler(EQValueChanged);
+            this.NudQValue.lmValueChanged += new EventHandler(EQValueChanged);
+            this.NudSValue.lmValueChanged += new EventHandler(EQValueChanged);
         }
 
         /// <summary>
         /// Removing with a new delegate instance still works, because delegates compare equal when
         /// their target and method match.
         /// </summary>
-        private void RemoveEvnet()
+        private void RemoveEvent()
         {
-            this.NudGain.lmValueChaned -= new EventHandler(EQValueChanged);
+            this.NudGain.lmValueChanged -= new EventHandler(EQValueChanged);
             this.SliderGain.ValueChanged -= new EventHandler<EventArgs>(EQValueChanged);
-            this.NudFreq.lmValueChaned -= new EventHandler(EQValueChanged);
-            this.NudQValue.lmValueChaned -= new EventHandler(EQValueChanged);
-            this.NudSValue.lmValueChaned -= new EventHandler(EQValueChanged);
+            this.NudFreq.lmValueChanged -= new EventHandler(EQValueChanged);
+            this.NudQValue.lmValueChanged -= new EventHandler(EQValueChanged);
+            this.NudSValue.lmValueChanged -= new EventHandler(EQValueChanged);
         }
 
 
@@ -341,12 +341,12 @@ namespace renbeRen.lmUI
         {
             if (object.Equals(sender, SliderGain))
             {
-                this.NudGain.lmValueChaned -= new EventHandler(EQValueChanged);
+                this.NudGain.lmValueChanged -= new EventHandler(EQValueChanged);
 
                 NudGain.currIndex = SliderGain.currIndex;
 
 
-                this.NudGain.lmValueChaned += new EventHandler(EQValueChanged);
+                this.NudGain.lmValueChanged += new EventHandler(EQValueChanged);
             }
             else if (object.Equals(sender, NudGain))
             {

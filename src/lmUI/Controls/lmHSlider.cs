@@ -3,7 +3,7 @@
  * horizontal when it is wider than high and vertical otherwise, that highlights its thumb while
  * focused; setting Value raises ValueChanged. lmSliderGain is the vertical gain slider of a band,
  * indexing the gain table. UpDownBox steps through a bound string list. The lmNud boxes show a
- * table entry of lmEQData and step by index; only the user's edits raise lmValueChaned.
+ * table entry of lmEQData and step by index; only the user's edits raise lmValueChanged.
  */
 using System;
 using System.Drawing;
@@ -327,7 +327,7 @@ namespace renbeRen.lmUI.Controls
         private short index;
         private bool showing;
 
-        public event EventHandler lmValueChaned;
+        public event EventHandler lmValueChanged;
 
         protected abstract double[] Table { get; }
 
@@ -359,7 +359,7 @@ namespace renbeRen.lmUI.Controls
             if (next == index) return;
             index = next;
             ShowIndex();
-            if (lmValueChaned != null) lmValueChaned(this, EventArgs.Empty);
+            if (lmValueChanged != null) lmValueChanged(this, EventArgs.Empty);
         }
 
         public override void UpButton()
