@@ -228,8 +228,7 @@ namespace renbeRen
             for (int i = 0; i < EQNum; i++)
             {
                 this.EQParams[i] = new renbeRen.lmUI.lmEQParam();
-                Point point = new Point((EQParams[i].Width + 6) * i, 0);
-                this.EQParams[i].Location = point;
+                this.EQParams[i].Location = new Point((EQParams[i].Width + 6) * i, 0);
                 this.EQParams[i].Name = "EQ" + (i + 1).ToString();
                 this.EQParams[i].TabIndex = 1;
             }

@@ -142,11 +142,10 @@ namespace renbeRen
 
         private void UpdateCaptionText()
         {
-            // Caption is the module name plus the assembly version without its last part.
-            string str1 = lmCore.lmModules.model + " v";
+            // Caption is the model name plus the assembly version without its last part.
             string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             version = version.Substring(0, version.LastIndexOf('.'));
-            Text = str1 + version;
+            Text = lmCore.lmModules.model + " v" + version;
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace renbeRen
             // created here.
             InitEQs();
             base.InitEQParams();
-            ActiveEQParam((int)musicModule.currEQIndex);
+            ActiveEQParam(musicModule.currEQIndex);
 
             if (isActive)
             {
@@ -244,7 +244,7 @@ namespace renbeRen
             lmSliderFreq.currIndex = musicModule.hpfFreq;
 
             UpdateEQPanel();
-            ActiveEQParam((int)musicModule.currEQIndex);
+            ActiveEQParam(musicModule.currEQIndex);
             EQPanel.ActiveEQ(musicModule.currEQIndex);
         }
 

@@ -58,8 +58,7 @@ namespace renbeRen
         {
             set
             {
-                lmCommProcess p = value;
-                switch (p)
+                switch (value)
                 {
                     case lmCommProcess.Connect:
                         Text = lmResource.GetInstance()._strDict["ConnectStatus"];
