@@ -332,12 +332,12 @@ namespace renbeRen
 
         public void LoadLanguage()
         {
-            string tempString = "";
+            string error = "";
             // If loading fails, the returned detail text is shown ahead of the localized failure
             // message.
-            if (!lmMultiLanguage.LoadLanguage(this, out tempString))
+            if (!lmMultiLanguage.LoadLanguage(this, out error))
             {
-                MessageBox.Show(tempString + Environment.NewLine + lmCore.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                MessageBox.Show(error + Environment.NewLine + lmCore.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                                 lmCore.lmResource.GetInstance()._strDict["LoadLanguage"],
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

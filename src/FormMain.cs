@@ -199,18 +199,18 @@ namespace renbeRen
 
 
         /// <summary>
-        /// Sets handle to true for the Tab code and for the other listed code, and to false for
-        /// every other key. The flag goes back to the hook library through the out parameter.
+        /// Sets handle to true for the Tab and Alt codes, and to false for every other key. The
+        /// flag goes back to the hook library through the out parameter.
         /// </summary>
         public void HookKeyPress(Win32.KeyboardHookLib.HookStruct hookStruct, out bool handle)
         {
             handle = false;
-            if (hookStruct.vkCode == 0x9)  // Tab键 
+            if (hookStruct.vkCode == (int)Keys.Tab)  // Tab键 
             {
                 handle = true;
             }
 
-            if (hookStruct.vkCode == 0x40000)
+            if (hookStruct.vkCode == (int)Keys.Alt)
             {
                 handle = true;
             }

@@ -85,7 +85,7 @@ namespace renbeRen
         }
 
         #region Events
-        private void rdo_CheckedChanged(object sender, EventArgs e)
+        private void rdoPort_Click(object sender, EventArgs e)
         {
             RadioButton rdo = sender as RadioButton;
             // Registered for Click, not CheckedChanged: under Mono the button that first takes
@@ -140,16 +140,16 @@ namespace renbeRen
         #region Register and remove handlers
         private void RegisterHandler()
         {
-            rdoPort1.Click += new System.EventHandler(this.rdo_CheckedChanged);
-            rdoPort2.Click += new System.EventHandler(this.rdo_CheckedChanged);
+            rdoPort1.Click += new System.EventHandler(this.rdoPort_Click);
+            rdoPort2.Click += new System.EventHandler(this.rdoPort_Click);
 
             cmbMusicGain.SelectedIndexChanged += new System.EventHandler(this.cmbMusicGain_SelectedIndexChanged);
         }
 
         private void RemoveHandler()
         {
-            rdoPort1.Click -= new System.EventHandler(this.rdo_CheckedChanged);
-            rdoPort2.Click -= new System.EventHandler(this.rdo_CheckedChanged);
+            rdoPort1.Click -= new System.EventHandler(this.rdoPort_Click);
+            rdoPort2.Click -= new System.EventHandler(this.rdoPort_Click);
 
             cmbMusicGain.SelectedIndexChanged -= new System.EventHandler(this.cmbMusicGain_SelectedIndexChanged);
         }
