@@ -212,6 +212,7 @@ namespace renbeRen.lmUI
             this.NudGain.LostFocus += handler;
             this.NudFreq.LostFocus += handler;
             this.NudQValue.LostFocus += handler;
+            this.NudSValue.LostFocus += handler;
             this.SliderGain.LostFocus += handler;
 
             this.labelIndex.LostFocus += handler;
@@ -223,6 +224,7 @@ namespace renbeRen.lmUI
             this.NudGain.LostFocus -= handler;
             this.NudFreq.LostFocus -= handler;
             this.NudQValue.LostFocus -= handler;
+            this.NudSValue.LostFocus -= handler;
             this.SliderGain.LostFocus -= handler;
 
             this.labelIndex.LostFocus -= handler;
